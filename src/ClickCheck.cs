@@ -13,7 +13,7 @@ public class ClickCheck : MonoBehaviour
 		if (Input.GetMouseButtonDown (button)) {
 			Vector3 pos = Input.mousePosition;
 			pos.z = 10;
-			RaycastHit2D hitInformation = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (pos), Vector2.zero,(1 >> layer));
+			RaycastHit2D hitInformation = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (pos), Vector2.zero,(1 << layer));
 		
 			if (hitInformation) {
 				return hitInformation.transform.gameObject.name;
