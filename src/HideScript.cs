@@ -53,7 +53,7 @@ public class HideScript : MonoBehaviour
 	/// </summary>
 	private void move() {
 
-		Vector2 loc = (Vector2) gameObject.transform.position;
+		Vector2 loc = gameObject.transform.position;
 
 		loc -= (Vector2) gameObject.transform.parent.position;
 
@@ -65,7 +65,7 @@ public class HideScript : MonoBehaviour
 
 		loc += (Vector2) gameObject.transform.parent.position;
 
-		(gameObject.transform.position ) = loc;
+		gameObject.transform.position = loc;
 
 	}
 }
