@@ -109,14 +109,14 @@ public class OnClick : MonoBehaviour
 
 	// Update is called once per frame
 	void Update() {
-		string b1 = ClickCheck.check (0, 8);
+		string leftClick = ClickCheck.check (0, 8);
 		// Both buttons are checked, so the left and right buttons are handled separately.
-		string b2 = ClickCheck.check (1, 8);
-		if (b1.Equals (gameObject.name)) {
+		string rightClick = ClickCheck.check (1, 8);
+		if (leftClick.Equals (gameObject.name)) {
 			clicked(0);
 
 		}
-		if (b2.Equals (gameObject.name)) {
+		if (rightClick.Equals (gameObject.name)) {
 			clicked(1);
 		}
 
