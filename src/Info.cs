@@ -19,15 +19,15 @@ public class Info : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		string c = ClickCheck.check (0,8);
-		if (!c.Equals ("NULL")) {
-			Debug.Log(c);
+		string check = ClickCheck.check (0,8);
+		if (!check.Equals ("NULL")) {
+			Debug.Log(check);
 		}
 		
-		if (c.Equals ("Left")) {
+		if (check.Equals ("Left")) {
 			Debug.Log("Left");
 			page--;
-		} else if (c.Equals ("Right")) {
+		} else if (check.Equals ("Right")) {
 			Debug.Log("Right");
 			page++;
 		}
